@@ -1,0 +1,78 @@
+using System;
+using System.Web;
+using System.Security.Cryptography;
+using System.Management;
+
+namespace SELDAZO.Common
+{
+    /// <summary>
+    /// 工具帮助类
+    /// </summary>
+    public class CommonUtility
+    {
+        private static readonly object _lock = new object();
+
+        private CommonUtility()
+        {
+        }
+
+        #region 获取系统时间戳
+        /// <summary>
+        /// 获取系统时间戳
+        /// </summary>
+        public string GetTime(string timeStamp)
+        {
+            try
+            {
+                // The epoch is converted to local time, so the result is local. timeStamp must be
+                // in seconds: appending seven zeros turns seconds into 100-ns ticks, e.g. "60"
+                // becomes 600000000 ticks, one minute.
+                DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+                long lTime = long.Parse(timeStamp + "0000000");
+                TimeSpan toNow = new TimeSpan(lTime);
+                // With whole-second input the four fraction digits are always "0000".
+                return dtStart.Add(toNow).ToString("yyyy-MM-dd HH:mm:ss:ffff");
+            }
+            catch (Exception)
+            {
+                // Empty or non-numeric input, and values too large for long or DateTime, all end
+                // here.
+                return "1997-09-20 00:00:00:0000";
+            }
+        }
+        #endregion
+
+
+        #region 更新系统时间
+        /// <summary>
+        /// 更新系统时间
+        /// </summary>
+        public void InitDate()
+        {
+        }
+        #endregion
+
+
+
+        private static CommonUtility _core = null;
+        /// <summary>
+        /// get instance
+        /// </summary>
+        public static CommonUtility Instance
+        {
+            get
+            {
+                if (_core == null)
+                {
+                    lock (_lock)
+                    {
+                        _core = new CommonUtility();
+                    }
+                }
+
+                return _core;
+            }
+        }
+
+    }
+}

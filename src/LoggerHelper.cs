@@ -1,0 +1,9 @@
+namespace SELDAZO.Common
+{
+	public static class LoggerHelper
+	{
+		public static void Log(string message, LogEnum logEnum)
+		{
+		}
+	}
+}
