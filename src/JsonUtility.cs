@@ -1,5 +1,3 @@
-using LL.Model.Models;
-using LL.Model.ViewModels;
 using Newtonsoft.Json;
 
 namespace SELDAZO.Common
