@@ -47,6 +47,16 @@ namespace SELDAZO.Common
         public  string GetMacAddress()
         {
             string mac = "";
+            ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
+            ManagementObjectCollection moc = mc.GetInstances();
+            foreach (ManagementObject mo in moc)
+            {
+                if ((bool)mo["IPEnabled"] == true)
+                {
+                    mac = mo["MacAddress"].ToString();
+                    break;
+                }
+            }
             return mac;
         }
         /// <summary>
