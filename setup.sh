@@ -5,10 +5,24 @@ set -e
 cd "$(dirname "$0")"
 
 need=""
-for p in mono-complete libgdiplus; do
+for p in mono-complete libgdiplus cups libcups2-dev gcc; do
     dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
+
+# The Win32 DLLs: one native stand-in, raw printing through CUPS.
+[ stubs/win32/libwin32stub.so -nt stubs/win32/win32.c ] ||
+    gcc -shared -fPIC -o stubs/win32/libwin32stub.so stubs/win32/win32.c -lcups
+
+# The printers: CUPS raw queues whose devices are the printer stand-in's ports.
+pgrep -x cupsd >/dev/null || cupsd
+until lpstat -r >/dev/null 2>&1; do sleep 0.2; done
+pgrep -f stubs/printer/printer.py >/dev/null ||
+    setsid python3 stubs/printer/printer.py Receipt58=9101 Kitchen80=9102 >/dev/null 2>&1 < /dev/null &
+for q in Receipt58=9101 Kitchen80=9102; do
+    lpstat -p "${q%=*}" >/dev/null 2>&1 ||
+        lpadmin -p "${q%=*}" -E -v "socket://127.0.0.1:${q#*=}" -m raw 2>/dev/null
+done

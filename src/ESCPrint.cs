@@ -157,6 +157,14 @@ namespace SELDAZO.Common
         public static bool SendFileToPrinter(string szPrinterName, string szFileName)
         {
             bool success = false;
+            // The whole file is one document on the named printer.
+            if (Open(szPrinterName))
+            {
+                success = SendByteToPrinter(System.IO.File.ReadAllBytes(szFileName));
+                success = EndPage() && success;
+                success = EndDoc() && success;
+            }
+            Close();
             return success;
         }
         /// <summary>
@@ -166,7 +174,8 @@ namespace SELDAZO.Common
         /// <returns></returns>
         public static bool SendStringToPrinter(string szString)
         {
-            bool success = false;
+            // The text goes to the printer that Open opened, in the system's default encoding.
+            bool success = SendByteToPrinter(System.Text.Encoding.Default.GetBytes(szString));
             return success;
         }
 

@@ -15,6 +15,23 @@ namespace SELDAZO.Common
         public static string PrintStrAlign(string str, int intLen, TextAlign align)
         {
             string curStr = "";
+            int curLen = 0;
+            // A str wider than intLen is cut before the first character that does not fit.
+            foreach (char c in str)
+            {
+                int charLen = c < 128 || (c >= '\uFF61' && c <= '\uFFDC') || (c >= '\uFFE8' && c <= '\uFFEE') ? 1 : 2;
+                if (curLen + charLen > intLen)
+                    break;
+                curStr += c;
+                curLen += charLen;
+            }
+            int pad = intLen - curLen;
+            if (align == TextAlign.Right)
+                curStr = new string(' ', pad) + curStr;
+            else if (align == TextAlign.Center)
+                curStr = new string(' ', pad / 2) + curStr + new string(' ', pad - pad / 2);
+            else
+                curStr = curStr + new string(' ', pad);
             return curStr;
         }
     }
