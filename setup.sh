@@ -26,3 +26,8 @@ for q in Receipt58=9101 Kitchen80=9102; do
     lpstat -p "${q%=*}" >/dev/null 2>&1 ||
         lpadmin -p "${q%=*}" -E -v "socket://127.0.0.1:${q#*=}" -m raw 2>/dev/null
 done
+
+# The web services, reached through http_proxy=http://127.0.0.1:8089.
+pgrep -f stubs/web/web.py >/dev/null ||
+    setsid python3 stubs/web/web.py 8089 >/dev/null 2>&1 < /dev/null &
+until (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; do sleep 0.2; done

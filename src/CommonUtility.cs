@@ -2,6 +2,8 @@ using System;
 using System.Web;
 using System.Security.Cryptography;
 using System.Management;
+using System.Net;
+using System.Globalization;
 
 namespace SELDAZO.Common
 {
@@ -49,6 +51,31 @@ namespace SELDAZO.Common
         /// </summary>
         public void InitDate()
         {
+            // Network time is the Date header of the page that GetLanInternetStatus checks. When
+            // anything fails the clock stays as it is.
+            try
+            {
+                var request = WebRequest.Create("http://www.baidu.com") as HttpWebRequest;
+                using (var response = request.GetResponse() as HttpWebResponse)
+                {
+                    DateTime now = DateTimeOffset.Parse(response.Headers["Date"], CultureInfo.InvariantCulture).LocalDateTime;
+                    APIClass.SYSTEMTIME st = new APIClass.SYSTEMTIME
+                    {
+                        wYear = (ushort)now.Year,
+                        wMonth = (ushort)now.Month,
+                        wDayOfWeek = (ushort)now.DayOfWeek,
+                        wDay = (ushort)now.Day,
+                        wHour = (ushort)now.Hour,
+                        wMinute = (ushort)now.Minute,
+                        wSecond = (ushort)now.Second,
+                        wMilliseconds = (ushort)now.Millisecond
+                    };
+                    APIClass.SetLocalTime(ref st);
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
         #endregion
 

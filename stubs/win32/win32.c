@@ -1,8 +1,9 @@
 /*
  * Stand-in for the Windows DLLs that SELDAZO.Common imports: winspool.Drv, kernel32, winmm.dll
  * and user32.dll (SELDAZO.Common.dll.config maps them here). The spooler calls hand raw jobs to
- * CUPS; the sound device and the window manager are plain stand-ins. mciSendString records its
- * commands in the file named by WIN32_STUB_LOG (default /tmp/win32-stub.log).
+ * CUPS; the sound device, the clock and the window manager are plain stand-ins. mciSendString
+ * and SetLocalTime record what they get in the file named by WIN32_STUB_LOG (default
+ * /tmp/win32-stub.log); the machine's clock is never changed.
  */
 #include <cups/cups.h>
 #include <stdio.h>
@@ -92,6 +93,16 @@ int GetShortPathName(const char *longPath, char *shortPath, int length)
 {
     struct stat st;
     return stat(longPath, &st) == 0 ? (int)strlen(longPath) : 0;
+}
+
+typedef struct { unsigned short wYear, wMonth, wDayOfWeek, wDay, wHour, wMinute, wSecond, wMilliseconds; } SYSTEMTIME;
+
+int SetLocalTime(const SYSTEMTIME *st)
+{
+    char text[32];
+    snprintf(text, sizeof(text), "%04d-%02d-%02d %02d:%02d:%02d", st->wYear, st->wMonth, st->wDay, st->wHour, st->wMinute, st->wSecond);
+    record("SetLocalTime", text);
+    return 1;
 }
 
 /* winmm.dll: no sound device; the command is recorded. */
