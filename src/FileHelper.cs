@@ -1,4 +1,6 @@
 using System.IO;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 
 namespace SELDAZO.Common
 {
@@ -7,14 +9,17 @@ namespace SELDAZO.Common
 	/// </summary>
 	public static class FileHelper
 	{
+		/// <summary>
+		/// The file's path in the application's base folder.
+		/// </summary>
 		public static string GetFilePath(string fileName)
 		{
-			return null;
+			return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, fileName);
 		}
 
 		public static bool Exists(string fileName)
 		{
-			return true;
+			return File.Exists(GetFilePath(fileName));
 		}
 
 		/// <summary>
@@ -22,7 +27,7 @@ namespace SELDAZO.Common
 		/// </summary>
 		public static string ReadFile(string Path)
 		{
-			return null;
+			return File.ReadAllText(Path);
 		}
 
 		/// <summary>
@@ -30,6 +35,27 @@ namespace SELDAZO.Common
 		/// </summary>
 		public static void TableToExcelForXLS(System.Data.DataTable dt, string file)
 		{
+			// An Excel 97-2003 workbook: one sheet, a header row of the column names, then a row
+			// for each DataRow with each value's text.
+			HSSFWorkbook workbook = new HSSFWorkbook();
+			ISheet sheet = workbook.CreateSheet("Sheet1");
+			IRow header = sheet.CreateRow(0);
+			for (int i = 0; i < dt.Columns.Count; i++)
+			{
+				header.CreateCell(i).SetCellValue(dt.Columns[i].ColumnName);
+			}
+			for (int r = 0; r < dt.Rows.Count; r++)
+			{
+				IRow row = sheet.CreateRow(r + 1);
+				for (int i = 0; i < dt.Columns.Count; i++)
+				{
+					row.CreateCell(i).SetCellValue(dt.Rows[r][i].ToString());
+				}
+			}
+			using (FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write))
+			{
+				workbook.Write(fs);
+			}
 		}
 	}
 }

@@ -38,7 +38,12 @@ namespace SELDAZO.Common
 
 		public string GetMD5Hash(string input)
 		{
-			return null;
+			// 32 lower-case hex digits of the MD5 of the UTF-8 bytes.
+			using (MD5 md5 = MD5.Create())
+			{
+				byte[] hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(input));
+				return System.BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant();
+			}
 		}
 	}
 }
