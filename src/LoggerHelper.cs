@@ -4,6 +4,7 @@ namespace SELDAZO.Common
 	{
 		public static void Log(string message, LogEnum logEnum)
 		{
+			LoggerUtility.Instance.WriteLog(logEnum.ToString(), message, (int)logEnum);
 		}
 	}
 }
