@@ -5,7 +5,7 @@ set -e
 cd "$(dirname "$0")"
 
 need=""
-for p in mono-complete libgdiplus cups libcups2-dev gcc; do
+for p in mono-complete libgdiplus cups libcups2-dev gcc fonts-wqy-microhei; do
     dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then

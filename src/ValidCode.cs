@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -30,6 +31,8 @@ namespace SELDAZO.Common
 		private readonly float isBold;
 
 		private string checkCode = "";
+
+		private static readonly Random random = new Random();
 		/// <summary>
 		/// 创建随即码
 		/// </summary>
@@ -37,6 +40,39 @@ namespace SELDAZO.Common
 		/// <param name="ctype">类型</param>
 		public ValidCode(int len, CodeType ctype)
 		{
+			_CodeLen = len;
+			CodeT = ctype;
+			// Above one half, the characters are drawn in colour and in bold.
+			isColor = (float)random.NextDouble();
+			isBold = (float)random.NextDouble();
+			switch (CodeT)
+			{
+				case CodeType.Words:
+					checkCode = CreateCHCheckCodes();
+					break;
+				case CodeType.Numbers:
+					checkCode = CreateDigit();
+					break;
+				case CodeType.Alphas:
+					checkCode = CreateAlpha();
+					break;
+				default:
+					checkCode = CreateCode("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789");
+					break;
+			}
+		}
+
+		/// <summary>
+		/// _CodeLen characters taken at random from chars.
+		/// </summary>
+		private string CreateCode(string chars)
+		{
+			char[] code = new char[_CodeLen];
+			for (int i = 0; i < _CodeLen; i++)
+			{
+				code[i] = chars[random.Next(chars.Length)];
+			}
+			return new string(code);
 		}
 
 		/// <summary>
@@ -45,7 +81,13 @@ namespace SELDAZO.Common
 		/// <returns></returns>
 		private string CreateCHCheckCodes()
 		{
-			return null;
+			// Chinese characters from the CJK Unified Ideographs block.
+			char[] code = new char[_CodeLen];
+			for (int i = 0; i < _CodeLen; i++)
+			{
+				code[i] = (char)random.Next(0x4E00, 0x9FA6);
+			}
+			return new string(code);
 		}
 
 		/// <summary>
@@ -54,7 +96,7 @@ namespace SELDAZO.Common
 		/// <returns></returns>
 		private string CreateDigit()
 		{
-			return null;
+			return CreateCode("0123456789");
 		}
 
 		/// <summary>
@@ -63,15 +105,38 @@ namespace SELDAZO.Common
 		/// <returns></returns>
 		private string CreateAlpha()
 		{
-			return null;
+			return CreateCode("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz");
 		}
 
+		/// <summary>
+		/// Twists bmp with a sine wave of amplitude a and phase s: sm_flag shifts each row
+		/// sideways, otherwise each column up or down.
+		/// </summary>
 		private Bitmap bolt(Bitmap bmp, bool sm_flag, double a, double s)
 		{
-			return null;
+			Bitmap destBmp = new Bitmap(bmp.Width, bmp.Height);
+			using (Graphics g = Graphics.FromImage(destBmp))
+			{
+				g.Clear(Color.White);
+			}
+			double period = sm_flag ? bmp.Height : bmp.Width;
+			for (int x = 0; x < bmp.Width; x++)
+			{
+				for (int y = 0; y < bmp.Height; y++)
+				{
+					int offset = (int)(Math.Sin(2 * Math.PI * (sm_flag ? y : x) / period + s) * a);
+					int newX = sm_flag ? x + offset : x;
+					int newY = sm_flag ? y : y + offset;
+					if (newX >= 0 && newX < bmp.Width && newY >= 0 && newY < bmp.Height)
+					{
+						destBmp.SetPixel(newX, newY, bmp.GetPixel(x, y));
+					}
+				}
+			}
+			return destBmp;
 		}
 
-		public string CheckCode => null;
+		public string CheckCode => checkCode;
 
 		/// <summary>
 		/// 创建校验码图片
@@ -79,7 +144,37 @@ namespace SELDAZO.Common
 		/// <returns></returns>
 		public Stream CreateCheckCodeImage()
 		{
-			return null;
+			int charWidth = CodeT == CodeType.Words ? 24 : 16;
+			Bitmap image = new Bitmap(_CodeLen * charWidth + 10, 32);
+			using (Graphics g = Graphics.FromImage(image))
+			using (Font font = new Font(FontFamily.GenericSansSerif, 14, isBold > 0.5 ? FontStyle.Bold : FontStyle.Regular))
+			{
+				g.Clear(Color.White);
+				// Background noise: grey lines and dots.
+				for (int i = 0; i < 12; i++)
+				{
+					g.DrawLine(Pens.Silver, random.Next(image.Width), random.Next(image.Height), random.Next(image.Width), random.Next(image.Height));
+				}
+				for (int i = 0; i < image.Width * 2; i++)
+				{
+					g.FillRectangle(Brushes.LightGray, random.Next(image.Width), random.Next(image.Height), 1, 1);
+				}
+				for (int i = 0; i < checkCode.Length; i++)
+				{
+					Color color = isColor > 0.5 ? Color.FromArgb(random.Next(160), random.Next(160), random.Next(160)) : Color.Black;
+					using (Brush brush = new SolidBrush(color))
+					{
+						g.DrawString(checkCode[i].ToString(), font, brush, 4 + i * charWidth, random.Next(2, 6));
+					}
+				}
+			}
+			Bitmap twisted = bolt(image, true, 2 + random.NextDouble() * 2, random.NextDouble() * 2 * Math.PI);
+			image.Dispose();
+			MemoryStream ms = new MemoryStream();
+			twisted.Save(ms, ImageFormat.Png);
+			twisted.Dispose();
+			ms.Position = 0;
+			return ms;
 		}
 	}
 }
