@@ -18,13 +18,13 @@ fi
     gcc -shared -fPIC -o stubs/win32/libwin32stub.so stubs/win32/win32.c -lcups
 
 # The printers: CUPS raw queues whose devices are the printer stand-in's ports.
-pgrep -x cupsd >/dev/null || cupsd
-until lpstat -r >/dev/null 2>&1; do sleep 0.2; done
+lpstat -r | grep -q "is running" || cupsd
+until lpstat -r | grep -q "is running"; do sleep 0.2; done
 pgrep -f stubs/printer/printer.py >/dev/null ||
     setsid python3 stubs/printer/printer.py Receipt58=9101 Kitchen80=9102 >/dev/null 2>&1 < /dev/null &
 for q in Receipt58=9101 Kitchen80=9102; do
     lpstat -p "${q%=*}" >/dev/null 2>&1 ||
-        lpadmin -p "${q%=*}" -E -v "socket://127.0.0.1:${q#*=}" -m raw 2>/dev/null
+        lpadmin -p "${q%=*}" -E -v "socket://127.0.0.1:${q#*=}" -m raw
 done
 
 # The web services, reached through http_proxy=http://127.0.0.1:8089.
