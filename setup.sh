@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 
 need=""
 for p in mono-complete libgdiplus cups libcups2-dev gcc fonts-wqy-microhei; do
-    dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
+    dpkg-query -W -f '${Status}' "$p" 2>/dev/null | grep -q "ok installed" || need="$need $p"
 done
 if [ -n "$need" ]; then
     apt-get update -qq
@@ -17,11 +17,17 @@ fi
 [ stubs/win32/libwin32stub.so -nt stubs/win32/win32.c ] ||
     gcc -shared -fPIC -o stubs/win32/libwin32stub.so stubs/win32/win32.c -lcups
 
+wait_for_port() {
+    until (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; do sleep 0.2; done
+}
+
 # The printers: CUPS raw queues whose devices are the printer stand-in's ports.
-lpstat -r | grep -q "is running" || cupsd
+lpstat -r | grep -q "is running" || cupsd </dev/null >/dev/null 2>&1
 until lpstat -r | grep -q "is running"; do sleep 0.2; done
 pgrep -f stubs/printer/printer.py >/dev/null ||
-    setsid python3 stubs/printer/printer.py Receipt58=9101 Kitchen80=9102 >/dev/null 2>&1 < /dev/null &
+    { setsid python3 stubs/printer/printer.py Receipt58=9101 Kitchen80=9102 </dev/null >/dev/null 2>&1 & }
+wait_for_port 9101
+wait_for_port 9102
 for q in Receipt58=9101 Kitchen80=9102; do
     lpstat -p "${q%=*}" >/dev/null 2>&1 ||
         lpadmin -p "${q%=*}" -E -v "socket://127.0.0.1:${q#*=}" -m raw
@@ -29,5 +35,5 @@ done
 
 # The web services, reached through http_proxy=http://127.0.0.1:8089.
 pgrep -f stubs/web/web.py >/dev/null ||
-    setsid python3 stubs/web/web.py 8089 >/dev/null 2>&1 < /dev/null &
-until (exec 3<>/dev/tcp/127.0.0.1/8089) 2>/dev/null; do sleep 0.2; done
+    { setsid python3 stubs/web/web.py 8089 </dev/null >/dev/null 2>&1 & }
+wait_for_port 8089
