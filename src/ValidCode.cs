@@ -33,6 +33,10 @@ namespace SELDAZO.Common
 		private string checkCode = "";
 
 		private static readonly Random random = new Random();
+
+		private const string Digits = "0123456789";
+
+		private const string Letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz";
 		/// <summary>
 		/// 创建随即码
 		/// </summary>
@@ -57,7 +61,7 @@ namespace SELDAZO.Common
 					checkCode = CreateAlpha();
 					break;
 				default:
-					checkCode = CreateCode("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789");
+					checkCode = CreateCode(Letters + Digits);
 					break;
 			}
 		}
@@ -96,7 +100,7 @@ namespace SELDAZO.Common
 		/// <returns></returns>
 		private string CreateDigit()
 		{
-			return CreateCode("0123456789");
+			return CreateCode(Digits);
 		}
 
 		/// <summary>
@@ -105,7 +109,7 @@ namespace SELDAZO.Common
 		/// <returns></returns>
 		private string CreateAlpha()
 		{
-			return CreateCode("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz");
+			return CreateCode(Letters);
 		}
 
 		/// <summary>
