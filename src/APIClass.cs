@@ -1,14 +1,15 @@
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace SELDAZO.Common
 {
     public class APIClass
     {
         /// <summary>
-        /// Returns the length of the short path, or 0 on failure.
+        /// Writes the short path into shortFile and returns its length, or 0 on failure.
         /// </summary>
         [DllImport("kernel32", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        public static extern int GetShortPathName(string lpszLongPath, string shortFile, int cchBuffer);
+        public static extern int GetShortPathName(string lpszLongPath, StringBuilder shortFile, int cchBuffer);
 
         /// <summary>
         /// Field order must match the native SYSTEMTIME structure.
@@ -30,6 +31,6 @@ namespace SELDAZO.Common
         public static extern bool SetLocalTime(ref SYSTEMTIME lpSystemTime);
 
         [DllImport("winmm.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        public static extern int mciSendString(string lpstrCommand, string lpstrReturnString, int uReturnLength, int hwndCallback);
+        public static extern int mciSendString(string lpstrCommand, StringBuilder lpstrReturnString, int uReturnLength, int hwndCallback);
     }
 }

@@ -93,7 +93,8 @@ namespace SELDAZO.Common
                 {
                     lock (_lock)
                     {
-                        _core = new CommonUtility();
+                        if (_core == null)
+                            _core = new CommonUtility();
                     }
                 }
 

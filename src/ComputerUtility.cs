@@ -260,7 +260,8 @@ namespace SELDAZO.Common
                 {
                     lock (_lock)
                     {
-                        _base = new ComputerUtility();
+                        if (_base == null)
+                            _base = new ComputerUtility();
                     }
                 }
 

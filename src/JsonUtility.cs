@@ -28,7 +28,8 @@ namespace SELDAZO.Common
                 {
                     lock (_lock)
                     {
-                        _core = new JsonUtility();
+                        if (_core == null)
+                            _core = new JsonUtility();
                     }
                 }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Collections;
+using System.Web;
 
 namespace SELDAZO.Common
 {
@@ -104,8 +105,7 @@ namespace SELDAZO.Common
             {
                 if (_dicParameter[key] != null)
                 {
-                    // Values are appended as-is, without URL encoding.
-                    sb.Append("" + key + "=").Append(_dicParameter[key]).Append("&");
+                    sb.Append("" + key + "=").Append(HttpUtility.UrlEncode(_dicParameter[key])).Append("&");
                 }
             }
             return sb.ToString();
@@ -161,7 +161,8 @@ namespace SELDAZO.Common
                 {
                     lock (_lock)
                     {
-                        _core = new StringUtility();
+                        if (_core == null)
+                            _core = new StringUtility();
                     }
                 }
 

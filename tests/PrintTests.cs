@@ -64,11 +64,13 @@ namespace SELDAZO.Common.Tests
         }
 
         [Fact]
-        public void GetShortPathNameGivesTheLengthOfAnExistingPathAndZeroForAMissingOne()
+        public void GetShortPathNameWritesAnExistingPathAndGivesZeroForAMissingOne()
         {
             string path = Path.GetTempPath();
-            Assert.Equal(path.Length, APIClass.GetShortPathName(path, new string(' ', 260), 260));
-            Assert.Equal(0, APIClass.GetShortPathName(path + "missing-" + Guid.NewGuid(), new string(' ', 260), 260));
+            var shortPath = new StringBuilder(260);
+            Assert.Equal(path.Length, APIClass.GetShortPathName(path, shortPath, 260));
+            Assert.Equal(path, shortPath.ToString());
+            Assert.Equal(0, APIClass.GetShortPathName(path + "missing-" + Guid.NewGuid(), new StringBuilder(260), 260));
         }
     }
 }

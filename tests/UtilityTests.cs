@@ -41,7 +41,8 @@ namespace SELDAZO.Common.Tests
             var objects = new Dictionary<string, object> { { "b", 2 }, { "a", 1 }, { "B", "x" }, { "n", null } };
             Assert.Equal("B=x&a=1&b=2&", s.PrepareParameters(objects));
             var strings = new Dictionary<string, string> { { "b", "2 3" }, { "a", "" }, { "n", null } };
-            Assert.Equal("a=&b=2 3&", s.PrepareParametersURLEncode(strings));
+            Assert.Equal("a=&b=2+3&", s.PrepareParametersURLEncode(strings));
+            Assert.Equal("q=%e9%a5%ad%26n%3d2&", s.PrepareParametersURLEncode(new Dictionary<string, string> { { "q", "饭&n=2" } }));
             Assert.Equal("ab2 3", s.PrepareParametersSign(strings));
         }
 

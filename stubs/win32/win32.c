@@ -88,11 +88,18 @@ int EndDocPrinter(PRINTER *h)
     return ok;
 }
 
-/* kernel32: there are no short names here, so a path that exists is its own short path. */
+/* kernel32: there are no short names here, so a path that exists is its own short path;
+   a buffer too small gets nothing and the size it needs is returned. */
 int GetShortPathName(const char *longPath, char *shortPath, int length)
 {
     struct stat st;
-    return stat(longPath, &st) == 0 ? (int)strlen(longPath) : 0;
+    int n = (int)strlen(longPath);
+    if (stat(longPath, &st) != 0)
+        return 0;
+    if (n >= length)
+        return n + 1;
+    memcpy(shortPath, longPath, n + 1);
+    return n;
 }
 
 typedef struct { unsigned short wYear, wMonth, wDayOfWeek, wDay, wHour, wMinute, wSecond, wMilliseconds; } SYSTEMTIME;
