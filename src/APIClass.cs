@@ -8,7 +8,7 @@ namespace SELDAZO.Common
         /// <summary>
         /// Writes the short path into shortFile and returns its length, or 0 on failure.
         /// </summary>
-        [DllImport("kernel32", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        [DllImport("kernel32", CharSet = CharSet.Auto)]
         public static extern int GetShortPathName(string lpszLongPath, StringBuilder shortFile, int cchBuffer);
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace SELDAZO.Common
         [DllImport("kernel32")]
         public static extern bool SetLocalTime(ref SYSTEMTIME lpSystemTime);
 
-        [DllImport("winmm.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        [DllImport("winmm.dll", CharSet = CharSet.Auto)]
         public static extern int mciSendString(string lpstrCommand, StringBuilder lpstrReturnString, int uReturnLength, int hwndCallback);
     }
 }
