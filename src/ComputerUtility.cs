@@ -93,8 +93,7 @@ namespace SELDAZO.Common
                 // with several adapters the choice follows WMI enumeration order.
                 if ((bool)mo["IPEnabled"] == true)
                 {
-                    System.Array ar;
-                    ar = (System.Array)(mo.Properties["IpAddress"].Value);
+                    System.Array ar = (System.Array)mo.Properties["IpAddress"].Value;
                     st = ar.GetValue(0).ToString();
                     break;
                 }
@@ -241,8 +240,7 @@ namespace SELDAZO.Common
             // takes.
             foreach (string fPrinterName in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
             {
-                string strTempSt = fPrinterName;
-                printerList.Add(strTempSt);
+                printerList.Add(fPrinterName);
             }
             return printerList;
         }

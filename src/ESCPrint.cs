@@ -175,8 +175,7 @@ namespace SELDAZO.Common
         public static bool SendStringToPrinter(string szString)
         {
             // The text goes to the printer that Open opened, in the system's default encoding.
-            bool success = SendByteToPrinter(System.Text.Encoding.Default.GetBytes(szString));
-            return success;
+            return SendByteToPrinter(System.Text.Encoding.Default.GetBytes(szString));
         }
 
         /// <summary>

@@ -105,7 +105,7 @@ namespace SELDAZO.Common
             {
                 if (_dicParameter[key] != null)
                 {
-                    sb.Append("" + key + "=").Append(HttpUtility.UrlEncode(_dicParameter[key])).Append("&");
+                    sb.Append(key).Append("=").Append(HttpUtility.UrlEncode(_dicParameter[key])).Append("&");
                 }
             }
             return sb.ToString();
