@@ -73,7 +73,7 @@ namespace SELDAZO.Common
             }
             // Ordinal sorting makes the order independent of insertion and culture, with uppercase
             // before lowercase.
-            h.Sort(new CompareOridnal());
+            h.Sort(new CompareOrdinal());
             StringBuilder sb = new StringBuilder();
             foreach (string key in h)
             {
@@ -99,7 +99,7 @@ namespace SELDAZO.Common
             {
                 h.Add(key);
             }
-            h.Sort(new CompareOridnal());
+            h.Sort(new CompareOrdinal());
             StringBuilder sb = new StringBuilder();
             foreach (string key in h)
             {
@@ -118,7 +118,7 @@ namespace SELDAZO.Common
             {
                 h.Add(key);
             }
-            h.Sort(new CompareOridnal());
+            h.Sort(new CompareOrdinal());
             var sb = new StringBuilder();
             foreach (string key in h)
             {
@@ -137,7 +137,7 @@ namespace SELDAZO.Common
         /// <summary>
         /// 文本编码实现类
         /// </summary>
-        internal class CompareOridnal : IComparer
+        internal class CompareOrdinal : IComparer
         {
             public int Compare(object x, object y)
             {
