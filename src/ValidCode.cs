@@ -113,24 +113,24 @@ namespace SELDAZO.Common
 		}
 
 		/// <summary>
-		/// Twists bmp with a sine wave of amplitude a and phase s: sm_flag shifts each row
+		/// Twists bmp with a sine wave of the given amplitude and phase: shiftRows shifts each row
 		/// sideways, otherwise each column up or down.
 		/// </summary>
-		private Bitmap bolt(Bitmap bmp, bool sm_flag, double a, double s)
+		private Bitmap TwistImage(Bitmap bmp, bool shiftRows, double amplitude, double phase)
 		{
 			Bitmap destBmp = new Bitmap(bmp.Width, bmp.Height);
 			using (Graphics g = Graphics.FromImage(destBmp))
 			{
 				g.Clear(Color.White);
 			}
-			double period = sm_flag ? bmp.Height : bmp.Width;
+			double period = shiftRows ? bmp.Height : bmp.Width;
 			for (int x = 0; x < bmp.Width; x++)
 			{
 				for (int y = 0; y < bmp.Height; y++)
 				{
-					int offset = (int)(Math.Sin(2 * Math.PI * (sm_flag ? y : x) / period + s) * a);
-					int newX = sm_flag ? x + offset : x;
-					int newY = sm_flag ? y : y + offset;
+					int offset = (int)(Math.Sin(2 * Math.PI * (shiftRows ? y : x) / period + phase) * amplitude);
+					int newX = shiftRows ? x + offset : x;
+					int newY = shiftRows ? y : y + offset;
 					if (newX >= 0 && newX < bmp.Width && newY >= 0 && newY < bmp.Height)
 					{
 						destBmp.SetPixel(newX, newY, bmp.GetPixel(x, y));
@@ -172,7 +172,7 @@ namespace SELDAZO.Common
 					}
 				}
 			}
-			Bitmap twisted = bolt(image, true, 2 + random.NextDouble() * 2, random.NextDouble() * 2 * Math.PI);
+			Bitmap twisted = TwistImage(image, true, 2 + random.NextDouble() * 2, random.NextDouble() * 2 * Math.PI);
 			image.Dispose();
 			MemoryStream ms = new MemoryStream();
 			twisted.Save(ms, ImageFormat.Png);
