@@ -9,7 +9,7 @@ namespace SELDAZO.Common
    /// </summary>
    public  class ESCPrint
     {
-        private static IntPtr _hPrinter = new IntPtr(0);
+        private static IntPtr _hPrinter = IntPtr.Zero;
 
         /// <summary>
         /// The A entry point takes the printer name as an ANSI string.
